@@ -1,9 +1,3 @@
-using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
-using System.Windows.Markup;
-using System.Windows.Media.Animation;
-
 namespace Alrinor.Resources {
    /// <summary>
    /// Values are implicit and run from 0 in declaration order, so inserting, removing or reordering
